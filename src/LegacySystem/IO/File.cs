@@ -1,0 +1,9 @@
+namespace LegacySystem.IO
+{
+	public class File
+	{
+		public File()
+		{
+		}
+	}
+}
