@@ -14,9 +14,11 @@ public class EnterParking : MonoBehaviour
 	{
 		if (col.gameObject.name == "back")
 		{
+			Parking.mee.backhit = true;
 		}
 		if (col.gameObject.name == "front")
 		{
+			Parking.mee.fronthit = true;
 		}
 	}
 
