@@ -506,18 +506,22 @@ public class ImageSpriteChange : MonoBehaviour
 
 	public void Facebookshare()
 	{
+		this.fbsharestart();
 	}
 
 	public void Youtubesub()
 	{
+		this.youtubestart();
 	}
 
 	public void googlelike()
 	{
+		this.googlestart();
 	}
 
 	public void gamedownstart()
 	{
+		this.gdownstart();
 	}
 
 	/// <summary>

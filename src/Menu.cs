@@ -57,7 +57,7 @@ public class Menu : MonoBehaviour {
     bool frommenu;
     bool fromupgrade;
     /// <summary>
-    /// Only read and cleared in DailyChallengeout; no method shown here sets it to true.
+    /// Set when the daily popup is opened from the tap page; DailyChallengeout reads and clears it.
     /// </summary>
     bool FordailyBonus;
 
@@ -236,9 +236,11 @@ public class Menu : MonoBehaviour {
     
     #region Tappage
     public void MoreGames(){
+        GameConfigs.mee.ShowMoreGames();
         Debug.Log("More Games");
     }
     public void Ratemelink(){
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.driving.parking.game");
     }
     public void ShareAll(){
     }
@@ -278,8 +280,8 @@ public class Menu : MonoBehaviour {
                 Menurate2500.SetActive(true);
             }
 
-            // The gift icon brightens if any one of the four reward keys is still "false".
-            // Giftboxin, by contrast, opens only when all four are "false".
+            // The gift icon brightens if any one of the four reward keys is still "false", the
+            // same rule Giftboxin opens by.
             if (PlayerPrefs.GetString(GameEnum.FBShare) == "false" || PlayerPrefs.GetString(GameEnum.Youtube) == "false" ||
                 									PlayerPrefs.GetString(GameEnum.Googlepluse) == "false" || PlayerPrefs.GetString(GameEnum.GDown) == "false")
             {
@@ -458,12 +460,12 @@ public class Menu : MonoBehaviour {
     #endregion
     #region GiftBoxPage
     /// <summary>
-    /// Opens only while all four social reward keys read "false", and only from the menu or upgrade
-    /// page.
+    /// Opens while any one of the four social reward keys reads "false", and only from the menu or
+    /// upgrade page.
     /// </summary>
     public void Giftboxin(){
-        if (PlayerPrefs.GetString(GameEnum.FBShare) == "false" && PlayerPrefs.GetString(GameEnum.Youtube) == "false" &&
-            PlayerPrefs.GetString(GameEnum.Googlepluse) == "false" && PlayerPrefs.GetString(GameEnum.GDown) == "false")
+        if (PlayerPrefs.GetString(GameEnum.FBShare) == "false" || PlayerPrefs.GetString(GameEnum.Youtube) == "false" ||
+            PlayerPrefs.GetString(GameEnum.Googlepluse) == "false" || PlayerPrefs.GetString(GameEnum.GDown) == "false")
         {
             // The origin flags are set before the page flags are cleared, so Giftboxout can
             // restore the right page.
@@ -628,6 +630,7 @@ public class Menu : MonoBehaviour {
                 // Copies the stored offer count into ImageSpriteChange.offercount so that script
                 // reflects the current offer.
                 ImageSpriteChange.offercount = PlayerPrefs.GetInt(GameEnum.offercounts);
+                ImageSpriteChange.myScript.offerdisplay();
                 print(ImageSpriteChange.offercount + "  offer");
                 MenuPageActive = false;
                 Upgradeactive = false;
@@ -729,6 +732,10 @@ public class Menu : MonoBehaviour {
                 if (Upgradeactive)
                 {
                     fromupgrade = true;
+                }
+                if (TapPageActive)
+                {
+                    FordailyBonus = true;
                 }
                 Popupsound();
 
