@@ -55,6 +55,7 @@ public class AndroidInApps : MonoBehaviour
 			PlayerPrefs.SetString ("Unlockcar8", "true");
 			PlayerPrefs.SetString ("Unlockcar9", "true");
 			PlayerPrefs.SetString ("Unlockcar10", "true");
+			PlayerPrefs.SetString (GameEnum.Unlockallcars, "true");
 		}
 	}
 
@@ -128,6 +129,7 @@ public class AndroidInApps : MonoBehaviour
 				PlayerPrefs.SetString ("Unlockcar8", "true");
 				PlayerPrefs.SetString ("Unlockcar9", "true");
 				PlayerPrefs.SetString ("Unlockcar10", "true");
+				PlayerPrefs.SetString (GameEnum.Unlockallcars, "true");
 			}
 
 		}

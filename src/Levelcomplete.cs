@@ -157,9 +157,8 @@ public class Levelcomplete : MonoBehaviour
 
 		PlayerPrefs.SetInt(GameEnum.TotalCoins,totalcoins);
 
-		// Gets the coins of this level added again, on top of the running total saved in
-		// TotalCoins.
-		TotalAllCoins = (PlayerPrefs.GetInt(GameEnum.TotalAllCoins) + totalcoins);
+		// The lifetime total gets this level's coins, as shown on the label.
+		TotalAllCoins = (PlayerPrefs.GetInt(GameEnum.TotalAllCoins) + int.Parse(TotalCoinlabel.text));
 			
 		PlayerPrefs.SetInt(GameEnum.TotalAllCoins,TotalAllCoins);
 
@@ -222,7 +221,7 @@ public class Levelcomplete : MonoBehaviour
 	
 	public void MoreGames()
 	{
-		
+		GameConfigs.mee.ShowMoreGames();
 	}
 	
 	public void NextLvl()

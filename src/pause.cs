@@ -66,6 +66,7 @@ public class pause : MonoBehaviour {
 
     public void Ratemelink()
     {
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.driving.parking.game");
     }
 
     public void pausein()
