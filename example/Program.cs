@@ -22,8 +22,8 @@ public static class Program
 		string line;
 		while (!Player.QuitRequested && (line = Console.ReadLine()) != null)
 		{
-			string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0 || words[0].StartsWith("#")) continue;
+			string[] words = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0) continue;
 			try
 			{
 				if (Run(words)) Player.Frame();
