@@ -49,28 +49,29 @@ namespace UnityEngine
 	{
 		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-		static List<Collider> Live()
+		// Each live collider with its world box, worked out once a call.
+		static List<(Collider c, Vector3 min, Vector3 max)> Live()
 		{
-			return Player.components.OfType<Collider>().Where(c => !c.destroyed && c.enabled && c.gameObject.activeInHierarchy).ToList();
+			return Player.components.OfType<Collider>().Where(c => !c.destroyed && c.enabled && c.gameObject.activeInHierarchy)
+				.Select(c => (c, c.min, c.max)).ToList();
 		}
 
-		static bool Overlap(Collider a, Collider b)
+		static bool Overlap((Collider c, Vector3 min, Vector3 max) a, (Collider c, Vector3 min, Vector3 max) b)
 		{
-			Vector3 amin = a.min, amax = a.max, bmin = b.min, bmax = b.max;
-			return amin.x < bmax.x && bmin.x < amax.x && amin.y < bmax.y && bmin.y < amax.y && amin.z < bmax.z && bmin.z < amax.z;
+			return a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y && a.min.z < b.max.z && b.min.z < a.max.z;
 		}
 
 		internal static void Reset() { touching.Clear(); }
 
 		internal static void Step()
 		{
-			List<Collider> live = Live();
+			var live = Live();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < live.Count; i++)
 				for (int j = i + 1; j < live.Count; j++)
 				{
-					Collider a = live[i], b = live[j];
-					if (a.transform.root == b.transform.root || !Overlap(a, b)) continue;
+					Collider a = live[i].c, b = live[j].c;
+					if (a.transform.root == b.transform.root || !Overlap(live[i], live[j])) continue;
 					now.Add((a, b));
 					if (touching.Contains((a, b))) continue;
 					if (a.isTrigger || b.isTrigger)
@@ -100,12 +101,12 @@ namespace UnityEngine
 			hit = new RaycastHit();
 			Vector3 d = direction / direction.magnitude;
 			float best = float.MaxValue;
-			foreach (Collider c in Live())
+			foreach (var box in Live())
 			{
 				float near = 0, far = maxDistance;
-				if (!Slab(origin.x, d.x, c.min.x, c.max.x, ref near, ref far) || !Slab(origin.y, d.y, c.min.y, c.max.y, ref near, ref far)
-					|| !Slab(origin.z, d.z, c.min.z, c.max.z, ref near, ref far)) continue;
-				if (near < best) { best = near; hit = new RaycastHit { collider = c, distance = near }; }
+				if (!Slab(origin.x, d.x, box.min.x, box.max.x, ref near, ref far) || !Slab(origin.y, d.y, box.min.y, box.max.y, ref near, ref far)
+					|| !Slab(origin.z, d.z, box.min.z, box.max.z, ref near, ref far)) continue;
+				if (near < best) { best = near; hit = new RaycastHit { collider = box.c, distance = near }; }
 			}
 			return best != float.MaxValue;
 		}
