@@ -136,13 +136,13 @@ namespace UnityEngine
 			Vector3 mouse = Input.now.mouse;
 			Input.now = inputs.Count > 0 ? inputs.Dequeue() : new Input.State { mouse = mouse };
 
-			foreach (MonoBehaviour mb in Live())
+			foreach (MonoBehaviour mb in Scripts())
 				if (mb.awoken && !mb.started && IsLive(mb))
 				{
 					mb.started = true;
 					Send(mb, "Start", null);
 				}
-			foreach (MonoBehaviour mb in Live())
+			foreach (MonoBehaviour mb in Scripts())
 				if (mb.started && IsLive(mb)) Send(mb, "Update", null);
 
 			List<Pending> due = invokes.Where(p => p.due <= Time.time).OrderBy(p => p.due).ThenBy(p => p.order).ToList();
@@ -158,7 +158,7 @@ namespace UnityEngine
 
 			Physics.Step();
 			Labels.Clear();
-			foreach (MonoBehaviour mb in Live())
+			foreach (MonoBehaviour mb in Scripts())
 				if (mb.started && IsLive(mb)) Send(mb, "OnGUI", null);
 
 			foreach (Object o in destroyQueue.ToArray()) DestroyNow(o);
@@ -171,7 +171,8 @@ namespace UnityEngine
 			}
 		}
 
-		static List<MonoBehaviour> Live() { return components.OfType<MonoBehaviour>().Where(IsLive).ToList(); }
+		// A snapshot: each phase checks IsLive at the call, as an earlier call may switch a script off.
+		static List<MonoBehaviour> Scripts() { return components.OfType<MonoBehaviour>().ToList(); }
 		static bool IsLive(MonoBehaviour m) { return !m.destroyed && m.enabled && m.gameObject.activeInHierarchy; }
 
 		/// <summary>Frames for that many unscaled seconds.</summary>
