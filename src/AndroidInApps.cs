@@ -82,6 +82,10 @@ public class AndroidInApps : MonoBehaviour
 		if (coins > 0)
 		{
 			PlayerPrefs.SetInt(GameEnum.TotalCoins,PlayerPrefs.GetInt(GameEnum.TotalCoins)+coins);
+			if (Menu.mee != null)
+			{
+				Menu.mee.Totalscore.text = PlayerPrefs.GetInt(GameEnum.TotalCoins).ToString();
+			}
 		}
 	}
 

@@ -52,9 +52,10 @@ public class Levelcomplete : MonoBehaviour
 	void Start () 
 	{	
 		Lvlcomplete.enabled = true;
-		// Cleared on every show, so only the home path and the level 2 path of NextLvl leave it
-		// true for the next scene.
+		// Cleared on every show, so only the home path and the level 2 path of NextLvl leave
+		// fromgame true, and only the fail path of NextLvl leaves fromlvlfail true, for the next scene.
 		fromgame = false;
+		fromlvlfail = false;
 		print(PlayerPrefs.GetInt(GameEnum.TotalCoins));
 		mee = this;
 		blkbgs = Blackbg.GetComponent<AlphaScript>();

@@ -1185,9 +1185,10 @@ public class Menu : MonoBehaviour {
 			BlackCanvasBG.enabled = true;
 			Upgradeactive =true;
             Upgradepage.enabled = true;
-			// fromupgrade is set here, before any popup opens. Popups opened from this page find
-			// it already true.
+			// fromupgrade is set here, before any popup opens, and frommenu cleared, so popups
+			// opened from this page restore only this page.
 			fromupgrade =true;
+			frommenu =false;
 			Popupsound();
 
             // The unlock-all button slides in only while the purchase key is still "false".

@@ -50,6 +50,7 @@ public class CityTests : GameTest
 		GoogleIAB.SucceedNextPurchase("com.driving.parking.game.bunchofcoins");
 		Do("send Menu Buy2store");
 		Assert.Equal(10500, PlayerPrefs.GetInt(GameEnum.TotalCoins));
+		Assert.Equal("10500", Menu.mee.Totalscore.text);
 		GoogleIAB.SucceedNextPurchase("com.driving.parking.game.unlockallcars");
 		Do("send Menu Buy1store");
 		for (int i = 1; i <= 10; i++) Assert.Equal("true", PlayerPrefs.GetString("Unlockcar" + i));
@@ -232,8 +233,8 @@ public class CityTests : GameTest
 		Assert.Equal(3, crash.crashcount);
 	}
 
-	[Fact]
-	public void BackFromAFailedLevelTheMenuOpensOnTheUpgradePage()
+	/// <summary>Fails level 1 by three crashes and goes on from the result panel.</summary>
+	static void FailAndGoOn()
 	{
 		PlayLevel(1, 1);
 		Crash();
@@ -243,9 +244,32 @@ public class CityTests : GameTest
 		Do("send Levelcomplete NextLvl");
 		WaitFor("Menu");
 		Player.Wait(0.1f);
+	}
+
+	[Fact]
+	public void BackFromAFailedLevelTheMenuOpensOnTheUpgradePage()
+	{
+		FailAndGoOn();
 		Assert.True(Menu.mee.Upgradeactive);
 		Assert.True(Menu.mee.Upgradepage.enabled);
 		Assert.False(Menu.mee.TapPage.enabled);
+	}
+
+	[Fact]
+	public void AWinAfterAFailedLevelGoesHomeToTheMenuPage()
+	{
+		FailAndGoOn();
+		Do("send ImageSpriteChange UnlockCar");
+		WaitFor("CityGame");
+		Do("send pause PlayGame");
+		Player.Wait(0.2f);
+		Park();
+		Player.Wait(2);
+		Do("send Levelcomplete GoToHome");
+		WaitFor("Menu");
+		Player.Wait(0.1f);
+		Assert.True(Menu.mee.MenuPageActive);
+		Assert.False(Menu.mee.Upgradeactive);
 	}
 
 	[Fact]

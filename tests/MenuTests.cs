@@ -131,6 +131,17 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void APopupOpenedFromTheUpgradePageReturnsToItAlone()
+	{
+		Menu menu = MenuPage();
+		Do("send Menu Upgradein");
+		Do("send Menu Giftboxin");
+		Do("send Menu Giftboxout");
+		Assert.True(menu.Upgradeactive);
+		Assert.False(menu.MenuPageActive);
+	}
+
+	[Fact]
 	public void TheOfferZoneShowsTheSavedOffer()
 	{
 		Menu menu = MenuPage();
