@@ -293,6 +293,7 @@ public class Levelcomplete : MonoBehaviour
 	
 	public void ShareLink()
 	{
+		Application.OpenURL("https://www.facebook.com/sharer/sharer.php?u=https://play.google.com/store/apps/details?id=com.driving.parking.game");
 	}
 	
 	

@@ -243,6 +243,7 @@ public class Menu : MonoBehaviour {
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.driving.parking.game");
     }
     public void ShareAll(){
+        Application.OpenURL("https://www.facebook.com/sharer/sharer.php?u=https://play.google.com/store/apps/details?id=com.driving.parking.game");
     }
     public void FBShare(){
         callButtonAnim(Menufblove.gameObject);

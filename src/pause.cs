@@ -233,6 +233,7 @@ public class pause : MonoBehaviour {
     }
     public void ShareLink()
     {
+        Application.OpenURL("https://www.facebook.com/sharer/sharer.php?u=https://play.google.com/store/apps/details?id=com.driving.parking.game");
     }
 
 }

@@ -37,6 +37,7 @@ public class CityTests : GameTest
 	static string Sprite(Image image) { return image.sprite.name; }
 	static bool Opened(string url) { return Player.Output.Contains("OpenURL " + url); }
 	const string DeveloperPage = "https://play.google.com/store/apps/developer?id=Sample+Studio";
+	const string SharePage = "https://www.facebook.com/sharer/sharer.php?u=https://play.google.com/store/apps/details?id=com.driving.parking.game";
 
 	[Fact]
 	public void BoughtProductsAreApplied()
@@ -299,6 +300,8 @@ public class CityTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt(GameEnum.Quality));
 		Do("send Levelcomplete MoreGames");
 		Assert.True(Opened(DeveloperPage));
+		Do("send Levelcomplete ShareLink");
+		Assert.True(Opened(SharePage));
 		Do("send Levelcomplete NextLvl");
 		WaitFor("Menu");
 		Assert.True(Menu.mee.MenuPageActive);
@@ -333,6 +336,8 @@ public class CityTests : GameTest
 		Assert.Equal(time, Parking.mee.Countdowntime);
 		Do("send pause MoreGames");
 		Assert.True(Opened(DeveloperPage));
+		Do("send pause ShareLink");
+		Assert.True(Opened(SharePage));
 		Do("send pause pauseout");
 		Assert.Equal(1, Time.timeScale);
 		Player.Wait(1.1f);

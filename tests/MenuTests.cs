@@ -314,6 +314,8 @@ public class MenuTests : GameTest
 		Assert.Equal(3000, Coins());
 		Do("send Menu Ratemelink");
 		Assert.True(Printed("OpenURL https://play.google.com/store/apps/details?id=com.driving.parking.game"));
+		Do("send Menu ShareAll");
+		Assert.True(Printed("OpenURL https://www.facebook.com/sharer/sharer.php?u=https://play.google.com/store/apps/details?id=com.driving.parking.game"));
 	}
 
 	[Fact]
