@@ -133,7 +133,8 @@ public	class GameConfigs : MonoBehaviour {
 					{
 						ourad=2;
 				
-						ImageLoader.mee.loadImageForMenuAd(MenuAdValue[0],menuAdImgPath);
+						if(MenuAdValue!=null)
+							ImageLoader.mee.loadImageForMenuAd(MenuAdValue[0],menuAdImgPath);
 					}
 					else
 						ourad-=1;

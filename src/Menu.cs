@@ -659,11 +659,10 @@ public class Menu : MonoBehaviour {
     }
 
     /// <summary>
-    /// menushow runs before the guard, so the menu buttons slide in even if no offer popup is open,
-    /// including when it is reached from the upgrade page.
+    /// menushow runs only when the popup came from the menu, so the menu buttons do not slide onto
+    /// the upgrade page.
     /// </summary>
     public void Offerzoneout(){
-		menushow();
 
         if (OfferPageActive)
         {
@@ -672,6 +671,7 @@ public class Menu : MonoBehaviour {
             {
                 MenuPageActive = true;
                 frommenu = false;
+                menushow();
             }
 
             if (fromupgrade)
@@ -741,6 +741,7 @@ public class Menu : MonoBehaviour {
                 Popupsound();
 
                 MenuPageActive = false;
+                Upgradeactive = false;
                
                 Dailypageactive = true;
                 TapPageActive = false;
