@@ -198,8 +198,8 @@ public class Menu : MonoBehaviour {
             Exitin();
         }
 
-        // Together with the block at 162, this eases the field of view toward 40 in steps of 0.5
-        // per frame while the menu is active. For example, going from 30 to 40 takes 20 frames.
+        // Together with the narrowing block below, this eases the field of view toward 40 in steps
+        // of 0.5 per frame while the menu is active. For example, going from 30 to 40 takes 20 frames.
         if ( MainCamera.fieldOfView < 40 && MenuPageActive)
         {
             MainCamera.fieldOfView = MainCamera.fieldOfView + 0.5f;
@@ -404,7 +404,7 @@ public class Menu : MonoBehaviour {
 
     #endregion
 
-    #region Exittpage
+    #region Exitpage
     /// <summary>
     /// Opens the quit confirmation, but only from the main menu. The Escape key reaches this method
     /// every frame while it is held.
@@ -972,7 +972,7 @@ public class Menu : MonoBehaviour {
     }
     #endregion
 
-    #region StorePAge
+    #region StorePage
     /// <summary>
     /// Hides whichever page is behind before the store covers it. Storeout shows the same page
     /// again.
@@ -987,7 +987,7 @@ public class Menu : MonoBehaviour {
 
 			if(Upgradeactive){
 				fromupgrade=true;
-				upgrdehide();
+				upgradehide();
 			}
 
 			callButtonAnim(MenuStore.gameObject);  
@@ -1066,7 +1066,7 @@ public class Menu : MonoBehaviour {
 			if(fromupgrade){
 				Upgradeactive=true;
 				fromupgrade=false;
-                upradeshow();
+                upgradeshow();
 			}
 
 			Popupsound();
@@ -1241,7 +1241,7 @@ public class Menu : MonoBehaviour {
 	/// <summary>
 	/// The same off-screen moves as upgradeout, without changing any flags or the music.
 	/// </summary>
-	void upgrdehide()
+	void upgradehide()
 	{
 		iTween.MoveTo(Upgradeback.gameObject, iTween.Hash("y", 7.503, "time", 0.7f, "delay", 0.1f, "easytype", iTween.EaseType.easeOutExpo));
 		iTween.MoveTo(Cardetails.gameObject, iTween.Hash("y", -2.478, "time", 0.7f, "delay", 0.1f, "easytype", iTween.EaseType.easeOutExpo));
@@ -1254,7 +1254,7 @@ public class Menu : MonoBehaviour {
     /// <summary>
     /// Also clears Menupage, because the upgrade layout replaces the menu layout.
     /// </summary>
-    void upradeshow()
+    void upgradeshow()
     {
 		Menupage=false;
         iTween.MoveTo(Upgradeback.gameObject, iTween.Hash("y", 6.503, "time", 0.7f, "delay", 0.1f, "easytype", iTween.EaseType.easeOutExpo));
