@@ -50,11 +50,11 @@ public class ImageLoader : MonoBehaviour {
 	}
 	
 	
-	   	IEnumerator LoadImage(string imgg) 
+	   	IEnumerator LoadImage(string imageToLoad) 
 		{
 			isShowingMenuAd	=	true;
 			
-			www2 = new WWW(imgg);
+			www2 = new WWW(imageToLoad);
             
 			
             yield return www2;

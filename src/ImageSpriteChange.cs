@@ -121,7 +121,7 @@ public class ImageSpriteChange : MonoBehaviour
 
 	public static int upgradecount;
 
-	private int carcount;
+	private int price;
 
 	private int totalcoins;
 
@@ -387,7 +387,7 @@ public class ImageSpriteChange : MonoBehaviour
 		{
 			this.callButtonAnim(Menu.mee.Equip.gameObject);
 			i = ImageSpriteChange.upgradecount;
-			this.carcount = this.Carprice[ImageSpriteChange.upgradecount];
+			this.price = this.Carprice[ImageSpriteChange.upgradecount];
 			// The coin balance is parsed from the on-screen total, not read from PlayerPrefs. If
 			// the text does not parse, totalcoins becomes 0 and only a car priced 0 or less can be
 			// bought.

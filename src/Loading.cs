@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class Loading : MonoBehaviour 
 {
 
-	private int dotrotatespeed;
+	private int dotangle;
 	public GameObject waitdotbg;
 	public GameObject waitdots;
 	public GameObject waittext;
@@ -30,9 +30,9 @@ public class Loading : MonoBehaviour
 	void Update () 
 	{
 		// Increases by one each frame, so how fast the dots spin depends on the frame rate.
-		dotrotatespeed ++;
-		waitdots.transform.rotation = Quaternion.Euler(0,0,(-dotrotatespeed));
-		donedots.transform.rotation = Quaternion.Euler(0,0,(-dotrotatespeed));
+		dotangle ++;
+		waitdots.transform.rotation = Quaternion.Euler(0,0,(-dotangle));
+		donedots.transform.rotation = Quaternion.Euler(0,0,(-dotangle));
 	}
 
 	void Done()

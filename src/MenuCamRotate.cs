@@ -11,7 +11,7 @@ public class Menucamrotate : MonoBehaviour {
 	 float f_lastX = 0;
 	 float f_difX = 0.5f;
 	 float f_steps = 0;
-	float i_direction = 0.2f;
+	float f_direction = 0.2f;
 	
 	
 	void Start () {
@@ -26,12 +26,12 @@ public class Menucamrotate : MonoBehaviour {
 			f_difX = Mathf.Abs(f_lastX - Input.GetAxis("Mouse X"));
 			
 			 if (f_lastX < Input.GetAxis("Mouse X")) {
-				i_direction = 0.2f;
+				f_direction = 0.2f;
 				transform.RotateAround(target.transform.position, Vector3.up, f_difX);
 			}
 			
 			if (f_lastX > Input.GetAxis("Mouse X")) {
-				i_direction = -0.2f;
+				f_direction = -0.2f;
 				transform.RotateAround(target.transform.position, Vector3.up, -f_difX);
 			}
 			
@@ -46,7 +46,7 @@ public class Menucamrotate : MonoBehaviour {
 			if (f_difX < 0.5f) {
 				f_difX += 0.05f;
 			}
-			transform.RotateAround(target.transform.position, Vector3.up, f_difX * i_direction);
+			transform.RotateAround(target.transform.position, Vector3.up, f_difX * f_direction);
 		}
 	}
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Parking : MonoBehaviour 
 {
-	int dotrotatespeed;
+	int dotangle;
 	public int parkcount;
 	public float Countdowntime;
 	public float ReverseParking;
@@ -29,7 +29,7 @@ public class Parking : MonoBehaviour
 	{
 		mee=this;
 
-		dotrotatespeed=0;
+		dotangle=0;
 		parkcount=0;
 		fronthit=false;
 		backhit=false;
@@ -78,11 +78,11 @@ public class Parking : MonoBehaviour
 
 	void Update () 
 	{
-		dotrotatespeed++;
+		dotangle++;
 
 		// Both dot rings spin one degree per frame, so the speed depends on frame rate.
-		waitdots.transform.rotation=Quaternion.Euler(0,0,-dotrotatespeed);
-		donedots.transform.rotation=Quaternion.Euler(0,0,-dotrotatespeed);
+		waitdots.transform.rotation=Quaternion.Euler(0,0,-dotangle);
+		donedots.transform.rotation=Quaternion.Euler(0,0,-dotangle);
 
 
 		// Each frame inside the bay adds one to parkcount. Any failure flag blocks counting, and
