@@ -93,7 +93,7 @@ public class Citylevels : MonoBehaviour
 		if (PlayerPrefs.GetString(GameEnum.tutorialmode) == "false" || startapp.frommenuscene == false) 
 		{
 			CitySet1.SetActive (true);
-				parkingset.transform.position = new Vector3 (parkingposs1.transform.position.x, parkingposs1.transform.position.y, parkingposs1.transform.position.z);
+				parkingset.transform.position = parkingposs1.transform.position;
 				parkingset.transform.rotation = Quaternion.Euler (0, 90, 0);
 				parkingroot1.transform.position = new Vector3 (976.5f, -0.22f, 494.4f);
 				parkingroot1.transform.rotation = Quaternion.Euler (-90, 90, 0);
@@ -107,7 +107,7 @@ public class Citylevels : MonoBehaviour
 		{
 			print(Menu.mee.currentlevel);
 			if (Menu.mee.currentlevel == 1) {
-				parkingset.transform.position = new Vector3 (parkingposs1.transform.position.x, parkingposs1.transform.position.y, parkingposs1.transform.position.z);
+				parkingset.transform.position = parkingposs1.transform.position;
 				parkingset.transform.rotation = Quaternion.Euler (0, 90, 0);
 				parkingroot1.transform.position = new Vector3 (976.5f, -0.22f, 494.4f);
 				parkingroot1.transform.rotation = Quaternion.Euler (-90, 90, 0);
@@ -117,7 +117,7 @@ public class Citylevels : MonoBehaviour
 			}
 			if (Menu.mee.currentlevel == 2) {
 				print(Menu.mee.currentvehicle);
-				parkingset.transform.position = new Vector3 (parkingposs2.transform.position.x, parkingposs2.transform.position.y, parkingposs2.transform.position.z);
+				parkingset.transform.position = parkingposs2.transform.position;
 				parkingset.transform.rotation = Quaternion.Euler (0, 90, 0);
 				parkingroot1.transform.position = new Vector3 (976.5f, -0.22f, 494.4f);
 				parkingroot1.transform.rotation = Quaternion.Euler (-90, 90, 0);
@@ -126,7 +126,7 @@ public class Citylevels : MonoBehaviour
 				level2props.SetActive (true);
 			}
 			if (Menu.mee.currentlevel == 3) {
-				parkingset.transform.position = new Vector3 (parkingposs3.transform.position.x, parkingposs3.transform.position.y, parkingposs3.transform.position.z);
+				parkingset.transform.position = parkingposs3.transform.position;
 				parkingset.transform.rotation = Quaternion.Euler (0, 270, 0);
 				parkingroot1.transform.position = new Vector3 (976.5f, -0.22f, 494.4f);
 				parkingroot1.transform.rotation = Quaternion.Euler (-90, 90, 0);
@@ -137,7 +137,7 @@ public class Citylevels : MonoBehaviour
 				level3props.SetActive (true);
 			}
 			if (Menu.mee.currentlevel == 4) {
-				parkingset.transform.position = new Vector3 (parkingposs4.transform.position.x, parkingposs4.transform.position.y, parkingposs4.transform.position.z);
+				parkingset.transform.position = parkingposs4.transform.position;
 				parkingset.transform.rotation = Quaternion.Euler (0, 90, 0);
 				parkingroot1.transform.position = new Vector3 (973.5f, -0.22f, 495.5f);
 				parkingroot1.transform.rotation = Quaternion.Euler (-90, -90, 0);
@@ -146,7 +146,7 @@ public class Citylevels : MonoBehaviour
 				level4props.SetActive (true);
 			}
 			if (Menu.mee.currentlevel == 5) {
-				parkingset.transform.position = new Vector3 (parkingposs5.transform.position.x, parkingposs5.transform.position.y, parkingposs5.transform.position.z);
+				parkingset.transform.position = parkingposs5.transform.position;
 				parkingset.transform.rotation = Quaternion.Euler (0, 90, 0);
 				parkingroot1.transform.position = new Vector3 (973.5f, -0.22f, 495.5f);
 				parkingroot1.transform.rotation = Quaternion.Euler (-90, -90, 0);
@@ -155,7 +155,7 @@ public class Citylevels : MonoBehaviour
 				level5props.SetActive (true);
 			}
 			if (Menu.mee.currentlevel == 6) {
-				parkingset.transform.position = new Vector3 (parkingposs6.transform.position.x, parkingposs6.transform.position.y, parkingposs6.transform.position.z);
+				parkingset.transform.position = parkingposs6.transform.position;
 				parkingset.transform.rotation = Quaternion.Euler (0, 270, 0);
 				parkingroot1.transform.position = new Vector3 (974.5f, -0.22f, 495.5f);
 				parkingroot1.transform.rotation = Quaternion.Euler (-90, -90, 0);
@@ -166,7 +166,7 @@ public class Citylevels : MonoBehaviour
 				level6props.SetActive (true);
 			}
 			if (Menu.mee.currentlevel == 7) {
-				parkingset.transform.position = new Vector3 (parkingposs7.transform.position.x, parkingposs7.transform.position.y, parkingposs7.transform.position.z);
+				parkingset.transform.position = parkingposs7.transform.position;
 				parkingset.transform.rotation = Quaternion.Euler (0, 90, 0);
 				parkingroot1.transform.position = new Vector3 (950f, -0.22f, 570f);
 				parkingroot1.transform.rotation = Quaternion.Euler (-90, -90, 0);
@@ -177,7 +177,7 @@ public class Citylevels : MonoBehaviour
 				level7props.SetActive (true);
 			}
 			if (Menu.mee.currentlevel == 8) {
-				parkingset.transform.position = new Vector3 (parkingposs8.transform.position.x, parkingposs8.transform.position.y, parkingposs8.transform.position.z);
+				parkingset.transform.position = parkingposs8.transform.position;
 				parkingset.transform.rotation = Quaternion.Euler (0, 90, 0);
 				parkingroot1.transform.position = new Vector3 (975.52f, -0.22f, 494.12f);
 				parkingroot1.transform.rotation = Quaternion.Euler (-90, 90, 0);
@@ -189,7 +189,7 @@ public class Citylevels : MonoBehaviour
 			}
 			if (Menu.mee.currentlevel == 9) 
 			{
-					parkingset.transform.position = new Vector3 (parkingposs9.transform.position.x, parkingposs9.transform.position.y, parkingposs9.transform.position.z);
+					parkingset.transform.position = parkingposs9.transform.position;
 					parkingset.transform.rotation = Quaternion.Euler (0, 180, 0);
 					parkingroot1.transform.position = new Vector3 (989.41f, -0.22f, 525.09f);
 					parkingroot1.transform.rotation = Quaternion.Euler (-90, 270, 0);
@@ -201,7 +201,7 @@ public class Citylevels : MonoBehaviour
 			}
 			
 			if (Menu.mee.currentlevel == 10) {
-					parkingset.transform.position = new Vector3 (parkingposs10.transform.position.x, parkingposs10.transform.position.y, parkingposs10.transform.position.z);
+					parkingset.transform.position = parkingposs10.transform.position;
 					parkingset.transform.rotation = Quaternion.Euler (0, 270, 0);
 					parkingroot1.transform.position = new Vector3 (977.6f, -0.22f, 497.2f);
 					parkingroot1.transform.rotation = Quaternion.Euler (-90, 12, 0);
@@ -212,28 +212,28 @@ public class Citylevels : MonoBehaviour
 					level10props.SetActive (true);
 			}
 			if (Menu.mee.currentlevel == 11) {
-					parkingset.transform.position = new Vector3 (parkingposs11.transform.position.x, parkingposs11.transform.position.y, parkingposs11.transform.position.z);
+					parkingset.transform.position = parkingposs11.transform.position;
 					parkingset.transform.rotation = Quaternion.Euler (0, 270, 0);
 					level11props.SetActive (true);
 			}
 			if (Menu.mee.currentlevel == 12) {
-					parkingset.transform.position = new Vector3 (parkingposs12.transform.position.x, parkingposs12.transform.position.y, parkingposs12.transform.position.z);
+					parkingset.transform.position = parkingposs12.transform.position;
 					parkingset.transform.rotation = Quaternion.Euler (0, 270, 0);
 					level12props.SetActive (true);
 			}
 			
 			if (Menu.mee.currentlevel == 13) {
-					parkingset.transform.position = new Vector3 (parkingposs13.transform.position.x, parkingposs13.transform.position.y, parkingposs13.transform.position.z);
+					parkingset.transform.position = parkingposs13.transform.position;
 					parkingset.transform.rotation = Quaternion.Euler (0, 0, 0);
 					level13props.SetActive (true);
 			}
 			if (Menu.mee.currentlevel == 14) {
-					parkingset.transform.position = new Vector3 (parkingposs14.transform.position.x, parkingposs14.transform.position.y, parkingposs14.transform.position.z);
+					parkingset.transform.position = parkingposs14.transform.position;
 					parkingset.transform.rotation = Quaternion.Euler (0, 0, 0);
 					level14props.SetActive (true);
 			}
 			if (Menu.mee.currentlevel == 15) {
-					parkingset.transform.position = new Vector3 (parkingposs15.transform.position.x, parkingposs15.transform.position.y, parkingposs15.transform.position.z);
+					parkingset.transform.position = parkingposs15.transform.position;
 					parkingset.transform.rotation = Quaternion.Euler (0, -180, 0);
 					level15props.SetActive (true);
 			}

@@ -57,7 +57,7 @@ public class LevelFail : MonoBehaviour
 				// by 50.
 				buttoncalculations(button.pixelInset.width,button.pixelInset.height, 1280.0f, 480.0f);
 				// Negative half sizes as offsets keep the button centred on its transform.
-				button.pixelInset  = new Rect(-(Screen.width/(ydashval))/2, -(Screen.width/zval)/2,Screen.width/ydashval, Screen.width/zval);;
+				button.pixelInset  = new Rect(-(Screen.width/(ydashval))/2, -(Screen.width/zval)/2,Screen.width/ydashval, Screen.width/zval);
 
 			}
 			else

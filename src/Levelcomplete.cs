@@ -197,7 +197,7 @@ public class Levelcomplete : MonoBehaviour
 			{
 				LevelLabel.text = (PlayerPrefs.GetInt(GameEnum.levelnumber)).ToString();
 			} else {
-				LevelLabel.text = (Menu.mee.currentlevel).ToString();;
+				LevelLabel.text = (Menu.mee.currentlevel).ToString();
 			}
 		}
 	}

@@ -39,7 +39,7 @@ public class pause : MonoBehaviour {
         // it.
         templvlnum = PlayerPrefs.GetInt(GameEnum.levelnumber);
         Stagepage.enabled = true;
-        Stagelabel.text = ("PARKING  " + Menu.mee.currentlevel).ToString();
+        Stagelabel.text = "PARKING  " + Menu.mee.currentlevel;
         // Already on the highest unlocked level, so the Next arrow starts dimmed.
         if (Menu.mee.currentlevel == templvlnum)
         {
@@ -118,7 +118,7 @@ public class pause : MonoBehaviour {
         if (Menu.mee.currentlevel != templvlnum)
         {
             Menu.mee.currentlevel++ ;
-            Stagelabel.text = ("PARKING  " + Menu.mee.currentlevel).ToString();
+            Stagelabel.text = "PARKING  " + Menu.mee.currentlevel;
             // After a forward step there is always a level below, so Prev returns to full alpha.
             prevfade.AlphaValue = (1f);
             prevfade.Alphatime = (0.4f);
@@ -140,7 +140,7 @@ public class pause : MonoBehaviour {
         if (Menu.mee.currentlevel > 1)
         {
             Menu.mee.currentlevel--;
-            Stagelabel.text = ("PARKING  " + Menu.mee.currentlevel).ToString();
+            Stagelabel.text = "PARKING  " + Menu.mee.currentlevel;
         }
         if (Menu.mee.currentlevel < templvlnum)
         {

@@ -10,8 +10,8 @@ public class startapp : MonoBehaviour {
 	void Start()
 	{ 
    
-        // A value of -1 is SleepTimeout.NeverSleep, which keeps the screen awake during play.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen awake during play.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		frommenuscene=false;
 		
 		// A missing tutorial key means a first launch, which is recorded as "false".
