@@ -198,8 +198,8 @@ public class Menu : MonoBehaviour {
             Exitin();
         }
 
-        // Together with the narrowing block below, this eases the field of view toward 40 in steps
-        // of 0.5 per frame while the menu is active. For example, going from 30 to 40 takes 20 frames.
+        // With the narrowing block below, this eases the field of view toward 40 in steps of 0.5
+        // per frame while the menu is active. For example, going from 30 to 40 takes 20 frames.
         if ( MainCamera.fieldOfView < 40 && MenuPageActive)
         {
             MainCamera.fieldOfView = MainCamera.fieldOfView + 0.5f;
